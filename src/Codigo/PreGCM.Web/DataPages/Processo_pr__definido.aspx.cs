@@ -71,22 +71,22 @@ namespace gcmenterprise.DataPages
 			//Resgatando campo PARAM_FILTRO
 			PARAM_FILTRO = HttpContext.Current.Request.QueryString["PARAM_FILTRO"];
 
-			if (!string.IsNullOrEmpty(PARAM_FILTRO) == false)
+			if (string.IsNullOrEmpty(PARAM_FILTRO))
 			{
 				try { PARAM_FILTRO = HttpContext.Current.Session["PARAM_FILTRO"].ToString(); } catch {}
 			}
 
-			if (!string.IsNullOrEmpty(PARAM_FILTRO) == false) 	PARAM_FILTRO="";
+			if (string.IsNullOrEmpty(PARAM_FILTRO)) 	PARAM_FILTRO="";
 
 			//Resgatando campo MATERIAIS
 			MATERIAIS = HttpContext.Current.Request.QueryString["MATERIAIS"];
 
-			if (!string.IsNullOrEmpty(MATERIAIS) == false)
+			if (string.IsNullOrEmpty(MATERIAIS))
 			{
 				try { MATERIAIS = HttpContext.Current.Session["MATERIAIS"].ToString(); } catch {}
 			}
 
-			if (!string.IsNullOrEmpty(MATERIAIS) == false) 	MATERIAIS="0";
+			if (string.IsNullOrEmpty(MATERIAIS)) 	MATERIAIS="0";
 
 			base.OnInit(e);
 		}
