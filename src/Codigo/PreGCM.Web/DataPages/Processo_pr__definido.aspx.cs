@@ -98,7 +98,6 @@ namespace gcmenterprise.DataPages
 		public override void GetScreenFieldsValues() 
 		{
 			PageProvider.AliasVariables = new Dictionary<string, object>();
-			PageProvider.AliasVariables.Clear(); 
 						PageProvider.AliasVariables.Add( "PARAM_FILTRO" , PARAM_FILTRO );
 						PageProvider.AliasVariables.Add( "MATERIAIS" , MATERIAIS );
 
